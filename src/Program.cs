@@ -47,9 +47,12 @@ namespace C__Module
                         p.StartInfo.FileName = Netfs.Utility.Files.FileSys.ExecutePath + "vcredist_x86\\vc_red.msi";
                         p.StartInfo.Arguments = " /qn";
                         p.Start();
-                        // Blocks until the silent install ends; the exit code is not read, so
-                        // "complete" only means no exception was raised.
+                        // Blocks until the silent install ends; a nonzero exit code means it failed.
                         p.WaitForExit();
+                        if (p.ExitCode != 0)
+                        {
+                            msg = "error:" + p.ExitCode;
+                        }
                         p.Close();
                     };
                 }
@@ -58,8 +61,7 @@ namespace C__Module
                     msg = "error:" + e.Message;
                 }
                 
-                // An empty message means the installer process started and exited without
-                // throwing.
+                // An empty message means the installer process started and exited with code 0.
                 if (string.IsNullOrEmpty(msg))
                 {
 

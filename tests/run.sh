@@ -3,6 +3,7 @@
 cd "$(dirname "$0")/.." && dotnet build -c Release -v q -nologo || exit 1
 exe=$PWD/bin/Release/net48/C__Module.exe
 tmp=$(mktemp -d) && mkdir "$tmp/alone" && cp "$exe" "$tmp/alone/" && cd "$tmp" || exit 1
+mkdir -p failing/vcredist_x86 && cp "$exe" failing/ && printf '#!/bin/sh\nexit 1\n' >failing/vcredist_x86/vc_red.msi && chmod +x failing/vcredist_x86/vc_red.msi || exit 1
 export LANG=C.UTF-8
 pass=0 fail=0
 t() { # name, expected output with any error message cut off, command
@@ -16,5 +17,7 @@ t install "$installing
 C++组件安装完成。[ok-6]" env -u DISPLAY mono "$exe"
 t installer-missing "$installing
 error:" env -u DISPLAY mono alone/C__Module.exe
+t installer-fails "$installing
+error:" env -u DISPLAY mono failing/C__Module.exe
 echo "$pass passed, $fail failed"
 [ "$fail" = 0 ]
