@@ -54,7 +54,7 @@ namespace C__Module
                             msg = "error:" + p.ExitCode;
                         }
                         p.Close();
-                    };
+                    }
                 }
                 catch (Exception e)
                 {
